@@ -1,0 +1,40 @@
+using System;
+ 
+using System.Windows.Forms;
+using System.Diagnostics;
+
+namespace Personnel
+{
+    static class Program
+    {
+        public static FrmMain fromMain;
+
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            int pcount = 0;
+            Process[] processes = Process.GetProcesses();
+            foreach (Process process in processes)
+            {
+                if (process.ProcessName.ToLower() + ".exe" == "星浩招聘软件.exe")
+                {
+                    pcount++;
+                }
+            }
+            if (pcount > 1)
+            {
+                Application.Exit();
+            }
+            else
+            {
+                Application.Run(fromMain = new FrmMain());
+            }
+        }
+    }
+}
