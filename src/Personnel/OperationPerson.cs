@@ -88,6 +88,7 @@ namespace Personnel
                if (!IsActice)
                {
                    Th = new Thread(() => { CircleRef(); });
+                   Th.IsBackground = true;
                    Th.Start();
                }
            }

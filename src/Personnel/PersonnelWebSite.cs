@@ -1,0 +1,11 @@
+namespace Personnel
+{
+    /// <summary>
+    /// 招聘网站
+    /// </summary>
+    public enum PersonnelWebSite
+    {
+        Chinahr,
+        Xgzrc
+    }
+}
