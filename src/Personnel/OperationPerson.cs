@@ -100,13 +100,15 @@ namespace Personnel
 
        public void CircleRef()//循环刷新
        {
+          // Each pass of the loop is one cycle; it ends only when IsDisple is set.
+          while (true)
           try
           {
               // Until IsStart is set, this checks again every 2 seconds.
               if (!IsStart)
               {
                   Thread.Sleep(2000);
-                  CircleRef();
+                  continue;
               }
               if (IsDisple)
                   return;
@@ -139,11 +141,11 @@ namespace Personnel
                   WriteRun("刷新次数:" + RefNum + " 下次刷新时间剩余" + min + "分钟" + sec + "秒");
               }
               Thread.Sleep(il * 1000);
-              CircleRef();
           }
           catch
           {
-              CircleRef();
+              // A failed cycle, e.g. RefTimeStart above RefTimeEnd, waits 2 seconds before the next.
+              Thread.Sleep(2000);
           }
        }
        /// <summary>

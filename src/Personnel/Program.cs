@@ -34,8 +34,6 @@ namespace Personnel
             else
             {
                 Application.Run(fromMain = new FrmMain());
-                // Mono waits at exit for the refresh thread, which never ends, so end the process here.
-                Environment.Exit(0);
             }
         }
     }

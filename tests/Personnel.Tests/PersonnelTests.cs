@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -67,10 +68,40 @@ namespace Personnel.Tests
             Assert.Contains("中华英才网: 登录成功", main.txtRun.Text);
             Assert.Contains("中华英才网: 刷新成功", main.txtRun.Text);
             Assert.EndsWith("中华英才网: 关闭刷新" + Environment.NewLine, main.txtRun.Text);
-            // After stop() the loop waits for IsStart forever; IsDisple ends it, else Mono waits for it at exit.
+            // After stop() the loop waits for IsStart forever; IsDisple ends it.
             person.IsDisple = true;
             person.IsStart = true;
             Assert.True(person.Th.Join(5000));
+        }
+
+        // Keeps the stack depth of each refresh, to see whether the loop's cycles nest.
+        class DepthPerson : OperationPerson
+        {
+            public List<int> Depths = new List<int>();
+            public override bool Login(string account, string password) { return true; }
+            public override void Refresh() { Depths.Add(new StackTrace().FrameCount); }
+        }
+
+        [Fact]
+        public void RefreshLoopNeitherNestsNorSpinsOnFailure()
+        {
+            FrmMain main = ShowMain();
+            DepthPerson person = new DepthPerson { RefTimeStart = 0, RefTimeEnd = 1 };
+            person.start();
+            WaitFor(() => person.Depths.Count >= 3);
+            person.IsDisple = true;
+            WaitFor(() => !person.Th.IsAlive);
+            Assert.Single(person.Depths.Distinct());
+
+            // RefTimeStart above RefTimeEnd (4000) fails each cycle after its refresh; the next waits 2 s.
+            main.txtRun.Clear();
+            Per_chinahr failing = new Per_chinahr { RefTimeStart = 5000 };
+            failing.start();
+            DateTime until = DateTime.Now.AddSeconds(1);
+            WaitFor(() => DateTime.Now > until);
+            Assert.Single(main.txtRun.Lines, line => line.EndsWith("中华英才网: 刷新成功"));
+            failing.IsDisple = true;
+            WaitFor(() => !failing.Th.IsAlive);
         }
 
         [Fact]
