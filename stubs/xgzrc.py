@@ -3,23 +3,28 @@
 # Per_xgzrc requests (home page, company login, company page, refresh of the postings), GB2312 pages.
 # It listens as an HTTP proxy, so the program keeps the site's real URLs and runs with http_proxy set.
 # Usage: python3 stubs/xgzrc.py PORT ACCOUNT:PASSWORD...
-import secrets, sys, time
+import base64, secrets, sys, time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
 
 ENCODING = "gb2312"
 COOKIE = "ASP.NET_SessionId"
+LOGIN_PAGE = "<html><body>请先登录</body></html>"
 companies = {}  # account -> {"password", "comid", "refreshes", "last"}
 sessions = {}   # session id -> logged-in account, or None
+viewstates = {}  # session id -> view state of the last company page, which a refresh must post back
 
 
-def company_page(account):
+def company_page(sid):
+    account = sessions[sid]
     company = companies[account]
+    # Base64 as ASP.NET's; the leading bytes make it start with "+", which a form value must URL-encode.
+    viewstates[sid] = base64.b64encode(b"\xfb\xef" + secrets.token_bytes(10)).decode()
     return ('<html><body><form method="post" action="index.aspx">'
             '<input type="hidden" name="__VIEWSTATE" id="__VIEWSTATE"  value="%s" />'
             '<input type="hidden" name="hid_Comid" id="hid_Comid"  value="%d" />'
             '<p>%s 刷新次数:%d 最后刷新:%s</p><a href=Company/Logout.aspx>退出</a></form></body></html>'
-            % (secrets.token_hex(8), company["comid"], account, company["refreshes"], company["last"]))
+            % (viewstates[sid], company["comid"], account, company["refreshes"], company["last"]))
 
 
 class Site(BaseHTTPRequestHandler):
@@ -53,9 +58,9 @@ class Site(BaseHTTPRequestHandler):
                 sessions[new] = None
             self.reply("<html><body>新工作人才网</body></html>", "home page" + (", new session" if new else ""), new)
         elif path == "/company/" and sid and sessions[sid]:
-            self.reply(company_page(sessions[sid]), "company page of " + sessions[sid])
+            self.reply(company_page(sid), "company page of " + sessions[sid])
         elif path == "/company/":
-            self.reply("<html><body>请先登录</body></html>", "login page (not logged in)")
+            self.reply(LOGIN_PAGE, "login page (not logged in)")
         else:
             self.send_error(404)
 
@@ -69,12 +74,15 @@ class Site(BaseHTTPRequestHandler):
             self.reply("<html><body></body></html>", ("logged in " if ok else "login refused for ") + account)
         elif path == "/company/index.aspx":
             account = sessions.get(sid) if sid else None
-            if account and form.get("__EVENTTARGET") == "btn_Refresh" and form.get("hid_Comid") == str(companies[account]["comid"]):
+            if not account:
+                self.reply(LOGIN_PAGE, "refresh refused, login page (not logged in)")
+            elif form.get("__EVENTTARGET") == "btn_Refresh" and form.get("hid_Comid") == str(companies[account]["comid"]) \
+                    and form.get("__VIEWSTATE") == viewstates.get(sid):
                 companies[account]["refreshes"] += 1
                 companies[account]["last"] = time.strftime("%Y-%m-%d %H:%M:%S")
-                self.reply(company_page(account), "refreshed " + account)
+                self.reply(company_page(sid), "refreshed " + account)
             else:
-                self.reply("", "refresh refused")
+                self.send_error(500, "Invalid postback or view state")
         else:
             self.send_error(404)
 

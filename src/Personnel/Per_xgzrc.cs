@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Text;
+using System.Web;
 using Common;
 
 namespace Personnel
@@ -22,7 +24,7 @@ namespace Personnel
             string htmlStr = "";
             htmlStr = PostUrl.GetHtmlData("http://www.xgzrc.com/", "GB2312");
 
-            string postdata = "__VIEWSTATE=%2FwEPDwUKLTg0NzU5MDkxM2QYAQUeX19Db250cm9sc1JlcXVpcmVQb3N0QmFja0tleV9fFgEFCWltZ1NlYXJjaKaZjhmkYxlu%2B9MlnAZnr48a9od0&__VIEWSTATEGENERATOR=90059987&txt_Key=%C7%EB%CA%E4%C8%EB%C4%FA%D2%AA%D5%D2%B5%C4%B9%AB%CB%BE%BB%F2%D6%B0%CE%BB%B9%D8%BC%FC%D7%D6&txt_Username=&txt_Password=&txt_comUsername=" + account + "&txt_comPassword=" + password + "&com_Login=%B5%C7+%C2%BC";
+            string postdata = "__VIEWSTATE=%2FwEPDwUKLTg0NzU5MDkxM2QYAQUeX19Db250cm9sc1JlcXVpcmVQb3N0QmFja0tleV9fFgEFCWltZ1NlYXJjaKaZjhmkYxlu%2B9MlnAZnr48a9od0&__VIEWSTATEGENERATOR=90059987&txt_Key=%C7%EB%CA%E4%C8%EB%C4%FA%D2%AA%D5%D2%B5%C4%B9%AB%CB%BE%BB%F2%D6%B0%CE%BB%B9%D8%BC%FC%D7%D6&txt_Username=&txt_Password=&txt_comUsername=" + HttpUtility.UrlEncode(account, Encoding.GetEncoding("GB2312")) + "&txt_comPassword=" + HttpUtility.UrlEncode(password, Encoding.GetEncoding("GB2312")) + "&com_Login=%B5%C7+%C2%BC";
 
             PostUrl.PostData(postdata, "http://www.xgzrc.com/index.aspx", "GB2312", "http://www.xgzrc.com/", "");
 
@@ -46,10 +48,10 @@ namespace Personnel
 
             string Comid = Common.CommonBasic.GetRegularStr(htmlStr, "id=\"hid_Comid\"  value=\"(.+?)\"");
 
-            string post_data = "__EVENTTARGET=btn_Refresh&__EVENTARGUMENT=&__VIEWSTATE=" + __VIEWSTATE + "&&__VIEWSTATEGENERATOR=F027A12E&hid_CompanyTerm=1&Job_refreshTime=0&hid_Company=0&hid_Comid=" + Comid + "";
+            string post_data = "__EVENTTARGET=btn_Refresh&__EVENTARGUMENT=&__VIEWSTATE=" + HttpUtility.UrlEncode(__VIEWSTATE) + "&&__VIEWSTATEGENERATOR=F027A12E&hid_CompanyTerm=1&Job_refreshTime=0&hid_Company=0&hid_Comid=" + Comid + "";
 
             string htmlstr_Re = PostUrl.PostData(post_data, "http://www.xgzrc.com/Company/index.aspx", "GB2312", "http://www.xgzrc.com/Company/", "");
-            if (string.IsNullOrEmpty(htmlstr_Re))
+            if (!htmlstr_Re.Contains("Company/Logout.aspx>退出</a>"))
             {
                 htmlstr_Re = "无权限刷新";
             }
