@@ -108,6 +108,7 @@ namespace Personnel
             messageTip.TipContent.Text = content;
             messageTip.TipTitle.Text = title;
             messageTip.ShowDialog();
+            messageTip.Dispose();
             return messageTip.DialogResult;
         }
 
@@ -122,7 +123,7 @@ namespace Personnel
             messageTip.OkBtn.Text = BtnOkStr;
             messageTip.btnCancleStr.Text = btnCancleStr;
             messageTip.ShowDialog();
-
+            messageTip.Dispose();
             return messageTip.DialogResult;
         }
 
