@@ -91,7 +91,7 @@ namespace Common
             try
             {
                 T t;
-                using (StreamReader myStrm = new StreamReader(VscPaht, Encoding.UTF8))
+                using (StreamReader myStrm = new StreamReader(VscPath, Encoding.UTF8))
                 {
                     t = JsonConvert.DeserializeObject<T>(myStrm.ReadToEnd());
                 }
@@ -112,8 +112,8 @@ namespace Common
         {
             try
             {
-                File.Delete(VscPaht);
-                using (StreamWriter myStrm = new StreamWriter(VscPaht, false, Encoding.UTF8))
+                File.Delete(VscPath);
+                using (StreamWriter myStrm = new StreamWriter(VscPath, false, Encoding.UTF8))
                 {
                     myStrm.Write(JsonConvert.SerializeObject(myBlock));
                 }
@@ -155,7 +155,7 @@ namespace Common
 
         }
 
-        public static string VscPaht = System.Windows.Forms.Application.StartupPath + "\\objSave.vsc";
+        public static string VscPath = System.Windows.Forms.Application.StartupPath + "\\objSave.vsc";
 
     }
 

@@ -12,7 +12,7 @@ namespace Personnel
        [Newtonsoft.Json.JsonIgnore]
        public string url;
         [Newtonsoft.Json.JsonIgnore]
-        public bool IsActice;//是否激活
+        public bool IsActive;//是否激活
        public PersonnelWebSite WebSiteType;
        public bool IsDisple;//隐身标示
         [Newtonsoft.Json.JsonIgnore]
@@ -66,7 +66,7 @@ namespace Personnel
        public void WriteRun(string str)
        {
            str = Name + ": "+str;
-           Program.fromMain.WriteRun(str);
+           Program.frmMain.WriteRun(str);
        }
        /// <summary>
        /// Clears the cookie string before logging in, so each start signs in with a new session.
@@ -83,9 +83,9 @@ namespace Personnel
                    return;
                }
                WriteRun("登录成功  等待刷新时间！");
-               // IsActice is set once the loop runs, so a later start only logs in again and adds
+               // IsActive is set once the loop runs, so a later start only logs in again and adds
                // no second thread.
-               if (!IsActice)
+               if (!IsActive)
                {
                    Th = new Thread(() => { CircleRef(); });
                    Th.IsBackground = true;
@@ -113,7 +113,7 @@ namespace Personnel
               if (IsDisple)
                   return;
               WriteRun("开始刷新 ");
-              IsActice = true;
+              IsActive = true;
               Refresh();
               Random ra = new Random();
               // The upper bound is exclusive, so with 3600 and 4000 the wait is 3600 to 3999

@@ -7,7 +7,7 @@ namespace Personnel
 {
     static class Program
     {
-        public static FrmMain fromMain;
+        public static FrmMain frmMain;
 
         /// <summary>
         /// 应用程序的主入口点。
@@ -33,7 +33,7 @@ namespace Personnel
             }
             else
             {
-                Application.Run(fromMain = new FrmMain());
+                Application.Run(frmMain = new FrmMain());
             }
         }
     }

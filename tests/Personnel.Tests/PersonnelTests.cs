@@ -19,7 +19,7 @@ namespace Personnel.Tests
         {
             FrmMain main = new FrmMain();
             main.Show();
-            Program.fromMain = main;
+            Program.frmMain = main;
             return main;
         }
 
@@ -107,7 +107,7 @@ namespace Personnel.Tests
         [Fact]
         public void SavedAccountsComeBackOnMatchingSite()
         {
-            File.Delete(CommonBasic.VscPaht);
+            File.Delete(CommonBasic.VscPath);
             FrmMain main = new FrmMain();
             Assert.Equal(3600, main.Persons[1].RefTimeStart);
             main.Persons[1].accout = "hr01";
@@ -126,18 +126,18 @@ namespace Personnel.Tests
         [Fact]
         public void ClosingSavesOnlyOnOk()
         {
-            File.Delete(CommonBasic.VscPaht);
+            File.Delete(CommonBasic.VscPath);
             FrmMain main = ShowMain();
             PressWhenShown("btnCancleStr");
             main.Close();
             Assert.True(main.Visible);
-            Assert.False(File.Exists(CommonBasic.VscPaht));
+            Assert.False(File.Exists(CommonBasic.VscPath));
 
             Dictionary<string, string> texts = PressWhenShown("OkBtn");
             main.Close();
             Assert.True(main.IsDisposed);
             Assert.Equal("退出后将无法刷新职位,是否退出?", texts["TipContent"]);
-            Assert.True(File.Exists(CommonBasic.VscPaht));
+            Assert.True(File.Exists(CommonBasic.VscPath));
         }
 
         [Fact]
@@ -169,7 +169,7 @@ namespace Personnel.Tests
 
             CommonBasic.WriteObj(new List<int> { 1, 2 });
             Assert.Equal(new List<int> { 1, 2 }, CommonBasic.ReadObj<List<int>>());
-            File.Delete(CommonBasic.VscPaht);
+            File.Delete(CommonBasic.VscPath);
             Assert.Null(CommonBasic.ReadObj<List<int>>());
             Assert.Null(CommonBasic.JsonDeserialize<List<int>>("[1,"));
             Assert.Equal("[1,2]", CommonBasic.JsonSerializerUser(new List<int> { 1, 2 }));
