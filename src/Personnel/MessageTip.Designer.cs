@@ -56,7 +56,7 @@ namespace Personnel
             this.btnCancleStr.TabIndex = 1;
             this.btnCancleStr.Text = "取消";
             this.btnCancleStr.UseVisualStyleBackColor = false;
-            this.btnCancleStr.Click += new System.EventHandler(this.button2_Click);
+            this.btnCancleStr.Click += new System.EventHandler(this.btnCancleStr_Click);
             // 
             // OkBtn
             // 
@@ -70,7 +70,7 @@ namespace Personnel
             this.OkBtn.TabIndex = 2;
             this.OkBtn.Text = "确定";
             this.OkBtn.UseVisualStyleBackColor = false;
-            this.OkBtn.Click += new System.EventHandler(this.button3_Click);
+            this.OkBtn.Click += new System.EventHandler(this.OkBtn_Click);
             // 
             // TipContent
             // 

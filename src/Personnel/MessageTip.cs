@@ -72,7 +72,7 @@ namespace Personnel
         private void messageTip_MouseDown(object sender, MouseEventArgs e)
         {
             ReleaseCapture();//释放windows保留的鼠标捕捉
-            SendMessage(this.Handle, WM_SYSCOMMAND, 0xF010 | 0x0002, 0);
+            SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE | HTCAPTION, 0);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -80,12 +80,12 @@ namespace Personnel
             this.DialogResult = DialogResult.No;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnCancleStr_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void OkBtn_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
         }
