@@ -26,14 +26,14 @@ namespace Common
         /// <summary>
         /// 给定正则表达式与字符串返回匹配字符串
         /// </summary>
-        /// <param name="str_1">源字符串</param>
-        /// <param name="str_2">正则表达式</param>
+        /// <param name="input">源字符串</param>
+        /// <param name="pattern">正则表达式</param>
         /// <returns>匹配字符串,若等于0则匹配出错</returns>
-        public static string GetRegularStr(string str_1, string str_2)
+        public static string GetRegularStr(string input, string pattern)
         {
             try
             {
-                Match regMatch = Regex.Match(str_1, str_2, RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                Match regMatch = Regex.Match(input, pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 if (regMatch.Success)
                 {
                     return regMatch.Result("$1");
@@ -43,19 +43,19 @@ namespace Common
             {
                WriteLog(error.ToString());
             }
-            WriteLog("str_2:" + str_2);
+            WriteLog("str_2:" + pattern);
             return "0";
         }
 
         /// <summary>
         /// 从正则中取回所有符合的字符
         /// </summary>
-        public static List<string> GetRegularStrList(string str_1, string str_2)
+        public static List<string> GetRegularStrList(string input, string pattern)
         {
             List<string> list = new List<string>();
             try
             {
-                MatchCollection regMatch = Regex.Matches(str_1, str_2, RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                MatchCollection regMatch = Regex.Matches(input, pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 if (regMatch.Count > 0)
                 {
                     foreach (Match item in regMatch)
@@ -90,12 +90,10 @@ namespace Common
         {
             try
             {
-                T t;
                 using (StreamReader myStrm = new StreamReader(VscPath, Encoding.UTF8))
                 {
-                    t = JsonConvert.DeserializeObject<T>(myStrm.ReadToEnd());
+                    return JsonConvert.DeserializeObject<T>(myStrm.ReadToEnd());
                 }
-                return t;
 
             }
             catch (Exception)
