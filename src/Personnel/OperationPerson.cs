@@ -115,32 +115,32 @@ namespace Personnel
               WriteRun("开始刷新 ");
               IsActive = true;
               Refresh();
-              Random ra = new Random();
+              Random random = new Random();
               // The upper bound is exclusive, so with 3600 and 4000 the wait is 3600 to 3999
               // seconds.
-              int rNum = ra.Next(RefTimeStart, RefTimeEnd);
+              int waitSeconds = random.Next(RefTimeStart, RefTimeEnd);
               RefNum++;
-              TimeSpan ts = new TimeSpan(0, 0, rNum);
+              TimeSpan ts = new TimeSpan(0, 0, waitSeconds);
               // Hours are folded into minutes, e.g. 3725 s shows as 62 minutes 5 seconds.
               int min = ts.Minutes + ts.Hours * 60;
               int sec = ts.Seconds;
               if (IsDisple) return;
               WriteRun("刷新次数:" + RefNum + " 下次刷新时间剩余" + min + "分钟" + sec + "秒");
-              int il = rNum;
+              int secondsLeft = waitSeconds;
               // Counts down in 30-second steps so the remaining time is reported and IsDisple is
               // checked every 30 s; e.g. 3725 s gives 124 steps, then 5 s.
-              while (il - 30 >= 0)
+              while (secondsLeft - 30 >= 0)
               {
                   if (IsDisple)
                       return;
                   Thread.Sleep(30000);
-                  il -= 30;
-                  ts = new TimeSpan(0, 0, il);
+                  secondsLeft -= 30;
+                  ts = new TimeSpan(0, 0, secondsLeft);
                   min = ts.Minutes + ts.Hours * 60;
                   sec = ts.Seconds;
                   WriteRun("刷新次数:" + RefNum + " 下次刷新时间剩余" + min + "分钟" + sec + "秒");
               }
-              Thread.Sleep(il * 1000);
+              Thread.Sleep(secondsLeft * 1000);
           }
           catch
           {
