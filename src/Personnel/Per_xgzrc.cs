@@ -11,6 +11,10 @@ namespace Personnel
     /// </summary>
     public class Per_xgzrc : OperationPerson
     {
+        /// <summary>
+        /// 退出链接,只在登录后的公司页面上
+        /// </summary>
+        private const string LogoutLink = "Company/Logout.aspx>退出</a>";
 
         public Per_xgzrc()
         {
@@ -29,7 +33,7 @@ namespace Personnel
 
             htmlStr = PostUrl.GetHtmlData("http://www.xgzrc.com/company/", "GB2312");
 
-            if (htmlStr.Contains("Company/Logout.aspx>退出</a>"))
+            if (htmlStr.Contains(LogoutLink))
             {
                 return true;
             }
@@ -49,7 +53,7 @@ namespace Personnel
             string post_data = "__EVENTTARGET=btn_Refresh&__EVENTARGUMENT=&__VIEWSTATE=" + HttpUtility.UrlEncode(__VIEWSTATE) + "&&__VIEWSTATEGENERATOR=F027A12E&hid_CompanyTerm=1&Job_refreshTime=0&hid_Company=0&hid_Comid=" + Comid;
 
             string htmlstr_Re = PostUrl.PostData(post_data, "http://www.xgzrc.com/Company/index.aspx", "GB2312", "http://www.xgzrc.com/Company/", "");
-            if (!htmlstr_Re.Contains("Company/Logout.aspx>退出</a>"))
+            if (!htmlstr_Re.Contains(LogoutLink))
             {
                 htmlstr_Re = "无权限刷新";
             }
